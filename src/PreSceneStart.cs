@@ -1,0 +1,40 @@
+using UnityEngine;
+
+/// <summary>
+/// Intro scene script: hides the banner, fades in, and keeps the screen awake.
+/// </summary>
+public class PreSceneStart : MonoBehaviour
+{
+    public Animator fadeOutStart;
+    public AudioClip musicIntroClip;
+    public AudioSource musicIntroSource;
+    private float t;
+
+
+    // Start is called before the first frame update
+    void Start()
+    {
+
+        AdManager.Instance2.removeBanner();
+        fadeOutStart = GetComponent<Animator>();
+        fadeOutStart.Play("FadeOut");
+
+        Screen.sleepTimeout = SleepTimeout.NeverSleep;
+    }
+
+
+
+    // Update is called once per frame
+    void Update()
+    {
+
+        t = Time.time;
+
+        // Time.time counts from app start, so after five seconds the flag is set again on every
+        // frame.
+        if(t >= 5)
+        {
+            PlayerPrefs.SetInt("clickedReturn2", 1);
+        }
+    }
+}

@@ -1,0 +1,20 @@
+using UnityEngine;
+
+/// <summary>
+/// Shows the banner ad when the scene starts, as opposed to PreSceneStart, which removes it.
+/// </summary>
+public class ShowBannerAds : MonoBehaviour
+{
+	public ShowBannerAds()
+	{
+	}
+
+	// Start is called before the first frame update
+	private void Start()
+    {
+
+		AdManager.Instance2.showBanner();
+
+	}
+
+};
