@@ -105,6 +105,14 @@ public abstract class GameTest : IDisposable
         return wait;
     }
 
+    /// <summary>
+    /// Every target of a run to the end: each 10 s to 60, each 5 s to 120, then each 2 s to 900.
+    /// </summary>
+    protected static double[] EveryTarget()
+    {
+        return Range(10, 60, 10).Concat(Range(65, 120, 5)).Concat(Range(122, 900, 2)).ToArray();
+    }
+
     protected static IEnumerable<double> Range(double from, double to, double step)
     {
         for (double time = from; time <= to; time += step)

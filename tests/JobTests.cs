@@ -200,7 +200,7 @@ public class JobTests : GameTest
     public void ClassicRunAnsweringEveryTargetEndsAtNineHundredSeconds()
     {
         Save(("tutorial", 1));
-        Play(Classic(), Taps(Range(10, 60, 10).Concat(Range(65, 120, 5)).Concat(Range(122, 900, 2)).ToArray()), "wait 0.3",
+        Play(Classic(), Taps(EveryTarget()), "wait 0.3",
             () => Assert.Equal("Chronometer", Engine.scene), "wait 0.4");
         Assert.Equal("EndGame", Engine.scene);
         Assert.Equal(900f, PlayerPrefs.GetFloat("H_Time_Stats"));
@@ -309,7 +309,7 @@ public class JobTests : GameTest
     public void SurvivalCompletionShowsItsEndTextAndReturnsToTheMenu()
     {
         Save(("tutorial", 1));
-        Play(Survival(), Taps(Range(10, 60, 10).Concat(Range(65, 120, 5)).Concat(Range(122, 900, 2)).ToArray()), "wait 0.8", () =>
+        Play(Survival(), Taps(EveryTarget()), "wait 0.8", () =>
             {
                 Assert.Equal("You´ve reached the end of the Survival game mode!", Text("ClassicSurvivalText"));
                 Assert.Empty(admob.Admob.Instance().banners);
