@@ -34,11 +34,11 @@ public class MenuPanelToTheLeftAnimation : MonoBehaviour
         else if (PlayerPrefs.GetInt("clickedSurvivalTransition") == 1 || Swipe.Instance.IsSwiping(SwipeDirection.Right))
         {
 
-            // While still on the first screen there is nothing to the right, so the flag stays set
-            // until the panel has moved.
+            // While still on the first screen there is nothing to the right, so the request is
+            // dropped; kept, it would slide the panel back the frame after it moves left.
+            PlayerPrefs.SetInt("clickedSurvivalTransition", 0);
             if (PlayerPrefs.GetInt("MenuScene1") != 1)
             {
-                PlayerPrefs.SetInt("clickedSurvivalTransition", 0);
                 menuTransition.Play("MenuToRight");
             }
         }

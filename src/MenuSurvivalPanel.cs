@@ -19,10 +19,11 @@ public class MenuSurvivalPanel : MonoBehaviour
     {
         if (PlayerPrefs.GetInt("clickedSurvivalTransition2") == 1 || Swipe.Instance.IsSwiping(SwipeDirection.Right))
         {
+            // As in MenuPanelToTheLeftAnimation, a request made on the first screen is dropped.
+            PlayerPrefs.SetInt("clickedSurvivalTransition2", 0);
             if (PlayerPrefs.GetInt("MenuScene1") != 1)
             {
                 menuTransition.Play("MenuSurvivalPanelToTheLeftClicked");
-                PlayerPrefs.SetInt("clickedSurvivalTransition2", 0);
                 // The return skips the left check in the same frame, so one swipe never plays both
                 // animations.
                 return;
