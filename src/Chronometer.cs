@@ -662,14 +662,13 @@ public class Chronometer : MonoBehaviour
         else{
             hours = ((int)t/3600).ToString();
         }
-        // Minutes are total minutes with no wrap at 60, so 3600 s would show 60 in this field.
-        if((int)t/60 < 10){
-            minutes =  "0" + ((int)t/60).ToString();
+        if((int)t/60%60 < 10){
+            minutes =  "0" + ((int)t/60%60).ToString();
         }
         else{
-            minutes = ((int)t/60).ToString();
+            minutes = ((int)t/60%60).ToString();
         }
-        if(t%60 < 10){
+        if(System.Math.Round(t%60, 2) < 10){
             seconds = "0" + (t %60).ToString("f2");
         }
         else{ 
@@ -823,13 +822,13 @@ public class Chronometer : MonoBehaviour
         else{
             hours = ((int)t/3600).ToString();
         }
-        if((int)t/60 < 10){
-            minutes =  "0" + ((int)t/60).ToString();
+        if((int)t/60%60 < 10){
+            minutes =  "0" + ((int)t/60%60).ToString();
         }
         else{
-            minutes = ((int)t/60).ToString();
+            minutes = ((int)t/60%60).ToString();
         }
-        if(t%60 < 10){
+        if(System.Math.Round(t%60, 2) < 10){
             seconds = "0" + (t %60).ToString("f2");
         }
         else{ 

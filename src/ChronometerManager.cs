@@ -107,7 +107,7 @@ public class ChronometerManager : MonoBehaviour
             differenceText.text = Ddifference.difference.ToString("#,##0.00");
         }
 
-        // Same hh:mm:ss.ff layout as the game-over screen, with minutes not reduced mod 60.
+        // Same hh:mm:ss.ff layout as the game-over screen.
         if ((int)frozenClock.frozen_clock_time / 3600 < 10)
         {
             hours = "0" + ((int)frozenClock.frozen_clock_time / 3600).ToString();
@@ -117,16 +117,16 @@ public class ChronometerManager : MonoBehaviour
             hours = ((int)frozenClock.frozen_clock_time / 3600).ToString();
         }
 
-        if ((int)frozenClock.frozen_clock_time / 60 < 10)
+        if ((int)frozenClock.frozen_clock_time / 60 % 60 < 10)
         {
-            minutes = "0" + ((int)frozenClock.frozen_clock_time / 60).ToString();
+            minutes = "0" + ((int)frozenClock.frozen_clock_time / 60 % 60).ToString();
         }
         else
         {
-            minutes = ((int)frozenClock.frozen_clock_time / 60).ToString();
+            minutes = ((int)frozenClock.frozen_clock_time / 60 % 60).ToString();
         }
 
-        if (frozenClock.frozen_clock_time % 60 < 10)
+        if (System.Math.Round(frozenClock.frozen_clock_time % 60, 2) < 10)
         {
             seconds = "0" + (frozenClock.frozen_clock_time % 60).ToString("f2");
         }

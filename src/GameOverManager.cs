@@ -138,8 +138,7 @@ public class GameOverManager : MonoBehaviour
 
         if (PlayerPrefs.GetInt("Lives") == 3)
         {
-            // Hours and minutes are padded to two digits. Minutes are total seconds / 60 and not
-            // reduced mod 60, so 3725 s shows as "O1:62:O5.OO".
+            // Hours and minutes are padded to two digits, so 3725 s shows as "O1:O2:O5.OO".
             if ((int)PlayerPrefs.GetFloat("H_Time") / 3600 < 10)
             {
                 hours = "0" + ((int)PlayerPrefs.GetFloat("H_Time") / 3600).ToString();
@@ -149,18 +148,18 @@ public class GameOverManager : MonoBehaviour
                 hours = ((int)PlayerPrefs.GetFloat("H_Time") / 3600).ToString();
             }
 
-            if ((int)PlayerPrefs.GetFloat("H_Time") / 60 < 10)
+            if ((int)PlayerPrefs.GetFloat("H_Time") / 60 % 60 < 10)
             {
-                minutes = "0" + ((int)PlayerPrefs.GetFloat("H_Time") / 60).ToString();
+                minutes = "0" + ((int)PlayerPrefs.GetFloat("H_Time") / 60 % 60).ToString();
             }
             else
             {
-                minutes = ((int)PlayerPrefs.GetFloat("H_Time") / 60).ToString();
+                minutes = ((int)PlayerPrefs.GetFloat("H_Time") / 60 % 60).ToString();
             }
 
-            // Seconds keep two decimals; under 10 they get a leading zero, e.g. 5.5 becomes
-            // "O5.5O".
-            if (PlayerPrefs.GetFloat("H_Time") % 60 < 10)
+            // Seconds keep two decimals; under 10 once rounded they get a leading zero, e.g. 5.5
+            // becomes "O5.5O".
+            if (System.Math.Round(PlayerPrefs.GetFloat("H_Time") % 60, 2) < 10)
             {
                 seconds = "0" + (PlayerPrefs.GetFloat("H_Time") % 60).ToString("f2");
             }
@@ -182,16 +181,16 @@ public class GameOverManager : MonoBehaviour
                 hours = ((int)PlayerPrefs.GetFloat("H_Time_Survival") / 3600).ToString();
             }
 
-            if ((int)PlayerPrefs.GetFloat("H_Time_Survival") / 60 < 10)
+            if ((int)PlayerPrefs.GetFloat("H_Time_Survival") / 60 % 60 < 10)
             {
-                minutes = "0" + ((int)PlayerPrefs.GetFloat("H_Time_Survival") / 60).ToString();
+                minutes = "0" + ((int)PlayerPrefs.GetFloat("H_Time_Survival") / 60 % 60).ToString();
             }
             else
             {
-                minutes = ((int)PlayerPrefs.GetFloat("H_Time_Survival") / 60).ToString();
+                minutes = ((int)PlayerPrefs.GetFloat("H_Time_Survival") / 60 % 60).ToString();
             }
 
-            if (PlayerPrefs.GetFloat("H_Time_Survival") % 60 < 10)
+            if (System.Math.Round(PlayerPrefs.GetFloat("H_Time_Survival") % 60, 2) < 10)
             {
                 seconds = "0" + (PlayerPrefs.GetFloat("H_Time_Survival") % 60).ToString("f2");
             }
