@@ -563,9 +563,16 @@ public class Chronometer : MonoBehaviour
 
                     SceneManager.LoadScene("GameOver", LoadSceneMode.Single);
                 }
-                    // These checks still run in the frame that asked for GameOver, because Unity
-                    // switches scenes only after the current frame. HasKey keeps each achievement
-                    // from counting twice.
+            }
+         }
+
+         // Both ends of a run, the last life lost and the completion, check the achievements once
+         // the half-second delay has passed.
+         if(flag_end == 1){
+            if(Time.time - timeDelay >= 0.5){
+                    // These checks still run in the frame that asked for GameOver or EndGame,
+                    // because Unity switches scenes only after the current frame. HasKey keeps each
+                    // achievement from counting twice.
                     if(h_streak >= 15 && !PlayerPrefs.HasKey("H_StreakAchievements1")){
                        achievements += 1; 
                        // "achievements" holds a running total across runs, while the field counts
