@@ -5,13 +5,13 @@ public class AdManager : MonoBehaviour
 {
     public string bannerId;
     public string IntersticialId;
-    public static AdManager Instance2
+    public static AdManager Instance
     {
         get; set;
     }
     void Start()
     {
-        Instance2 = this;
+        Instance = this;
         DontDestroyOnLoad(this.gameObject);
         Admob.Instance().initAdmob(bannerId, IntersticialId);
         Admob.Instance().loadInterstitial();

@@ -12,7 +12,7 @@ public class EndGameScript : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        AdManager.Instance2.removeBanner();
+        AdManager.Instance.removeBanner();
         // Clearing "bannershow" lets the menu request the banner again.
         PlayerPrefs.SetInt("bannershow", 0);
 

@@ -33,7 +33,7 @@ public class GameOverManager : MonoBehaviour
     void Awake()
     {
         // Awake runs before Start, so the interstitial is requested before any sound plays.
-        AdManager.Instance2.showInstersticial();
+        AdManager.Instance.showInstersticial();
         //Sounds
         GameOverSourceClick.clip = GameOverClipClick;
         GameOverNewRecordSourceClick.clip = GameOverNewRecordClipClick;

@@ -33,7 +33,7 @@ public class ManagerButtons : MonoBehaviour
         // launch and again after the end-game screen clears "bannershow".
         if (PlayerPrefs.GetInt("bannershow") == 0)
         {
-            AdManager.Instance2.showBanner();
+            AdManager.Instance.showBanner();
             PlayerPrefs.SetInt("bannershow", 1);
         };
 

@@ -15,7 +15,7 @@ public class PreSceneStart : MonoBehaviour
     void Start()
     {
 
-        AdManager.Instance2.removeBanner();
+        AdManager.Instance.removeBanner();
         fadeOutStart = GetComponent<Animator>();
         fadeOutStart.Play("FadeOut");
 

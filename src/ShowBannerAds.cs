@@ -13,7 +13,7 @@ public class ShowBannerAds : MonoBehaviour
 	private void Start()
     {
 
-		AdManager.Instance2.showBanner();
+		AdManager.Instance.showBanner();
 
 	}
 

@@ -40,7 +40,7 @@ public class TutorialFlag : MonoBehaviour
     
     void Start()
     {
-        AdManager.Instance2.removeBanner();
+        AdManager.Instance.removeBanner();
     }
 
     // Update is called once per frame

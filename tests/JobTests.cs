@@ -301,7 +301,7 @@ public class JobTests : GameTest
             },
             "click GameOverManager.onPressMenu; wait 1.1");
         Assert.Equal("Menu", Engine.scene);
-        AdManager.Instance2.showInstersticial();
+        AdManager.Instance.showInstersticial();
         Assert.True(admob.Admob.Instance().isInterstitialReady());
     }
 
