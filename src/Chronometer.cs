@@ -10,7 +10,7 @@ public class Chronometer : MonoBehaviour
     public AudioClip HitClipClick, MissClipClick, EEClip;
     public AudioSource HitSourceClick, MissSourceClick, EESource;
 
-    private ChronometerButtonScript Clicked2;
+    private ChronometerButtonScript chronometerButton;
     private float t, timeDelay;
     private string hours, minutes, seconds;
     public int streak;
@@ -39,7 +39,7 @@ public class Chronometer : MonoBehaviour
         // The zeros are drawn as the letter O, matching the running display below.
         chronometerText.text = "00:00:00.00".Replace("0", "O");
 
-        Clicked2 = GameObject.Find("ChronometerButton").GetComponent<ChronometerButtonScript>(); 
+        chronometerButton = GameObject.Find("ChronometerButton").GetComponent<ChronometerButtonScript>(); 
         
         streak = 0; h_streak = 0;
         score = 0;
@@ -109,10 +109,10 @@ public class Chronometer : MonoBehaviour
             EESource.volume = 0.3f;
         }
 
-        // The button script raises clicked2. Clearing it at once makes each tap count only once.
-        if(Clicked2.clicked2 == 1){          // Verifica se o botÃ£o de backtime foi clicado
+        // The button script raises clicked. Clearing it at once makes each tap count only once.
+        if(chronometerButton.clicked == 1){          // Verifica se o botÃ£o de backtime foi clicado
             
-            Clicked2.clicked2 = 0;
+            chronometerButton.clicked = 0;
 
             if(flag_clock_on == 1){
                 time_click = Time.time - initial_clock_time;  //tempo em que o botÃ£o foi clickado
@@ -697,9 +697,9 @@ public class Chronometer : MonoBehaviour
         if(!PlayerPrefs.HasKey("tutorial") || (PlayerPrefs.HasKey("tutorial") && PlayerPrefs.GetInt("tutorial") == 0)){
         
         //TUTORIAL MODE
-       if(Clicked2.clicked2 == 1){          // Verifica se o botÃ£o de backtime foi clicado
+       if(chronometerButton.clicked == 1){          // Verifica se o botÃ£o de backtime foi clicado
             
-            Clicked2.clicked2 = 0;
+            chronometerButton.clicked = 0;
 
             if(flag_clock_on == 1){
                 time_click = Time.time - initial_clock_time;  //tempo em que o botÃ£o foi clickado
