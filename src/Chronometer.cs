@@ -110,12 +110,12 @@ public class Chronometer : MonoBehaviour
         }
 
         // The button script raises clicked. Clearing it at once makes each tap count only once.
-        if(chronometerButton.clicked == 1){          // Verifica se o botÃ£o de backtime foi clicado
+        if(chronometerButton.clicked == 1){          // Verifica se o botão de backtime foi clicado
             
             chronometerButton.clicked = 0;
 
             if(flag_clock_on == 1){
-                time_click = Time.time - initial_clock_time;  //tempo em que o botÃ£o foi clickado
+                time_click = Time.time - initial_clock_time;  //tempo em que o botão foi clickado
 
                 if(click_wasted == 0){
                     // While a target is pending, a tap within half a second of one of these
@@ -697,12 +697,12 @@ public class Chronometer : MonoBehaviour
         if(!PlayerPrefs.HasKey("tutorial") || (PlayerPrefs.HasKey("tutorial") && PlayerPrefs.GetInt("tutorial") == 0)){
         
         //TUTORIAL MODE
-       if(chronometerButton.clicked == 1){          // Verifica se o botÃ£o de backtime foi clicado
+       if(chronometerButton.clicked == 1){          // Verifica se o botão de backtime foi clicado
             
             chronometerButton.clicked = 0;
 
             if(flag_clock_on == 1){
-                time_click = Time.time - initial_clock_time;  //tempo em que o botÃ£o foi clickado
+                time_click = Time.time - initial_clock_time;  //tempo em que o botão foi clickado
 
                 if(click_wasted == 0){
                     click_wasted = 1;
