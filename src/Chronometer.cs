@@ -122,19 +122,19 @@ public class Chronometer : MonoBehaviour
                     // seconds unlocks that hidden sound. It uses up the tap without scoring and
                     // leaves click_wasted at 0, so the target can still be hit. HasKey makes each
                     // one unlock only once per device.
-                    if(!PlayerPrefs.HasKey("ee_1") && time_click > 5.5f && time_click < 6.5f){   //SPOILER ALVERT
+                    if(!PlayerPrefs.HasKey("ee_1") && time_click > ee_1 - easter_tolerance && time_click < ee_1 + easter_tolerance){   //SPOILER ALVERT
                         PlayerPrefs.SetInt("ee_1", 1);
                         EESource.Play();
                     }   
-                    else if(!PlayerPrefs.HasKey("ee_2") &&time_click > 6.5 && time_click < 7.5){
+                    else if(!PlayerPrefs.HasKey("ee_2") &&time_click > ee_2 - easter_tolerance && time_click < ee_2 + easter_tolerance){
                         PlayerPrefs.SetInt("ee_2", 1);
                         EESource.Play();
                     }   
-                    else if(!PlayerPrefs.HasKey("ee_3") &&time_click > 12.5 && time_click < 13.5){
+                    else if(!PlayerPrefs.HasKey("ee_3") &&time_click > ee_3 - easter_tolerance && time_click < ee_3 + easter_tolerance){
                         PlayerPrefs.SetInt("ee_3", 1);
                         EESource.Play();
                     }   
-                    else if(!PlayerPrefs.HasKey("ee_4") &&time_click > 17.5 && time_click < 18.5){
+                    else if(!PlayerPrefs.HasKey("ee_4") &&time_click > ee_4 - easter_tolerance && time_click < ee_4 + easter_tolerance){
                         PlayerPrefs.SetInt("ee_4", 1);
                         EESource.Play();
                     }   //SPOILER ALVERT (FIM) 
@@ -310,19 +310,19 @@ public class Chronometer : MonoBehaviour
                 }
                 else{ 
                     //SPOILER ALVERT
-                    if(!PlayerPrefs.HasKey("ee_1") && time_click > 5.9 && time_click < 6.1){
+                    if(!PlayerPrefs.HasKey("ee_1") && time_click > ee_1 - 0.1 && time_click < ee_1 + 0.1){
                         PlayerPrefs.SetInt("ee_1", 1);
                         EESource.Play();
                     }  
-                    else if(!PlayerPrefs.HasKey("ee_2") &&time_click > 6.9 && time_click < 7.1){
+                    else if(!PlayerPrefs.HasKey("ee_2") &&time_click > ee_2 - 0.1 && time_click < ee_2 + 0.1){
                         PlayerPrefs.SetInt("ee_2", 1);
                         EESource.Play();
                     }  
-                    else if(!PlayerPrefs.HasKey("ee_3") &&time_click > 12.9 && time_click < 13.1){
+                    else if(!PlayerPrefs.HasKey("ee_3") &&time_click > ee_3 - 0.1 && time_click < ee_3 + 0.1){
                         PlayerPrefs.SetInt("ee_3", 1);
                         EESource.Play();
                     }  
-                    else if(!PlayerPrefs.HasKey("ee_4") &&time_click > 17.9 && time_click < 18.1){
+                    else if(!PlayerPrefs.HasKey("ee_4") &&time_click > ee_4 - 0.1 && time_click < ee_4 + 0.1){
                         PlayerPrefs.SetInt("ee_4", 1);
                         EESource.Play();
                     }
