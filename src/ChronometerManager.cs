@@ -38,17 +38,7 @@ public class ChronometerManager : MonoBehaviour
     private int Clicked;
     public int clickedArrow;
 
-    private Chronometer Tolerancee;
-    private Chronometer Ddifference;
-    private Chronometer hitt;
-    private Chronometer frozenClock;
-    private Chronometer Score;
-    private Chronometer Streak;
-    private Chronometer H_streak;
-
-    private Chronometer twoLives;
-    private Chronometer ThreeLives;
-    private Chronometer oneLife;
+    private Chronometer chronometer;
 
     void Start()
     {
@@ -69,18 +59,9 @@ public class ChronometerManager : MonoBehaviour
         H_StreakText.text = "0";
 
 
-        // Every field holds the same Chronometer component; the "ChronometerButton" object must
-        // exist and be active when Start runs, or later reads throw.
-        Tolerancee = GameObject.Find("ChronometerButton").GetComponent<Chronometer>();
-        Ddifference = GameObject.Find("ChronometerButton").GetComponent<Chronometer>();
-        frozenClock = GameObject.Find("ChronometerButton").GetComponent<Chronometer>();
-        Score = GameObject.Find("ChronometerButton").GetComponent<Chronometer>();
-        Streak = GameObject.Find("ChronometerButton").GetComponent<Chronometer>();
-        H_streak = GameObject.Find("ChronometerButton").GetComponent<Chronometer>();
-
-        twoLives = GameObject.Find("ChronometerButton").GetComponent<Chronometer>();
-        ThreeLives = GameObject.Find("ChronometerButton").GetComponent<Chronometer>();
-        oneLife = GameObject.Find("ChronometerButton").GetComponent<Chronometer>();
+        // The "ChronometerButton" object must exist and be active when Start runs, or later reads
+        // throw.
+        chronometer = GameObject.Find("ChronometerButton").GetComponent<Chronometer>();
 
         TwoLivesImage.enabled = false;
         ThreeLivesImage.enabled = false;
@@ -92,57 +73,57 @@ public class ChronometerManager : MonoBehaviour
 
     void Update()
     {
-        toleranceText.text = "±" + Tolerancee.tolerance.ToString();
+        toleranceText.text = "±" + chronometer.tolerance.ToString();
         // Positive differences get an explicit "+"; negative ones already carry "-".
-        if (Ddifference.difference > 0)
+        if (chronometer.difference > 0)
         {
-            differenceText.text = "+" + Ddifference.difference.ToString("#,##0.00");
+            differenceText.text = "+" + chronometer.difference.ToString("#,##0.00");
         }
-        else if (Ddifference.difference < 0)
+        else if (chronometer.difference < 0)
         {
-            differenceText.text = Ddifference.difference.ToString("#,##0.00");
+            differenceText.text = chronometer.difference.ToString("#,##0.00");
         }
         else
         {
-            differenceText.text = Ddifference.difference.ToString("#,##0.00");
+            differenceText.text = chronometer.difference.ToString("#,##0.00");
         }
 
         // Same hh:mm:ss.ff layout as the game-over screen.
-        if ((int)frozenClock.frozen_clock_time / 3600 < 10)
+        if ((int)chronometer.frozen_clock_time / 3600 < 10)
         {
-            hours = "0" + ((int)frozenClock.frozen_clock_time / 3600).ToString();
+            hours = "0" + ((int)chronometer.frozen_clock_time / 3600).ToString();
         }
         else
         {
-            hours = ((int)frozenClock.frozen_clock_time / 3600).ToString();
+            hours = ((int)chronometer.frozen_clock_time / 3600).ToString();
         }
 
-        if ((int)frozenClock.frozen_clock_time / 60 % 60 < 10)
+        if ((int)chronometer.frozen_clock_time / 60 % 60 < 10)
         {
-            minutes = "0" + ((int)frozenClock.frozen_clock_time / 60 % 60).ToString();
+            minutes = "0" + ((int)chronometer.frozen_clock_time / 60 % 60).ToString();
         }
         else
         {
-            minutes = ((int)frozenClock.frozen_clock_time / 60 % 60).ToString();
+            minutes = ((int)chronometer.frozen_clock_time / 60 % 60).ToString();
         }
 
-        if (System.Math.Round(frozenClock.frozen_clock_time % 60, 2) < 10)
+        if (System.Math.Round(chronometer.frozen_clock_time % 60, 2) < 10)
         {
-            seconds = "0" + (frozenClock.frozen_clock_time % 60).ToString("f2");
+            seconds = "0" + (chronometer.frozen_clock_time % 60).ToString("f2");
         }
         else
         {
-            seconds = (frozenClock.frozen_clock_time % 60).ToString("f2");
+            seconds = (chronometer.frozen_clock_time % 60).ToString("f2");
         }
 
         frozenClockText.text = hours.Replace("0","O") + ":" + minutes.Replace("0", "O") + ":" + seconds.Replace("0", "O");
-        scoreText.text = Score.score.ToString();
-        streakText.text = Streak.streak.ToString();
-        H_StreakText.text = H_streak.h_streak.ToString();
+        scoreText.text = chronometer.score.ToString();
+        streakText.text = chronometer.streak.ToString();
+        H_StreakText.text = chronometer.h_streak.ToString();
 
         // Image names and conditions differ: OneLifeImage shows at 2+ lives, TwoLivesImage at 1+,
         // ThreeLivesImage only at 3.
-        if (twoLives.lives == 2 || twoLives.lives== 3)
+        if (chronometer.lives == 2 || chronometer.lives== 3)
         {
             OneLifeImage.enabled = true;
         }
@@ -151,7 +132,7 @@ public class ChronometerManager : MonoBehaviour
             OneLifeImage.enabled = false;
         }
 
-        if (ThreeLives.lives == 3)
+        if (chronometer.lives == 3)
         {
             ThreeLivesImage.enabled = true;
         }
@@ -160,7 +141,7 @@ public class ChronometerManager : MonoBehaviour
             ThreeLivesImage.enabled = false;
         }
 
-        if (oneLife.lives == 1 || oneLife.lives == 2 || oneLife.lives == 3)
+        if (chronometer.lives == 1 || chronometer.lives == 2 || chronometer.lives == 3)
         {
             TwoLivesImage.enabled = true;
         }
