@@ -35,7 +35,7 @@ public class ChronometerManager : MonoBehaviour
 
     private int clicked_definitions;
 
-    private int Clicked;
+    private int clickedPause;
     public int clickedArrow;
 
     private Chronometer chronometer;
@@ -49,7 +49,7 @@ public class ChronometerManager : MonoBehaviour
 
         clicked_definitions = 0;
 
-        Clicked = 0;
+        clickedPause = 0;
         clickedArrow = 0;
 
         toleranceText.text = "0";
@@ -194,16 +194,16 @@ public class ChronometerManager : MonoBehaviour
 
 
 
-        // Clicked == 1 is the pause menu: freezes time with timeScale 0 and hides the clock button
-        // so it cannot be pressed while paused.
-        if (Clicked == 1)
+        // clickedPause == 1 opens the pause menu: freezes time with timeScale 0 and hides the clock
+        // button so it cannot be pressed while paused.
+        if (clickedPause == 1)
         {
             pauseMenu.SetActive(true);
             chronometerButton.SetActive(false);
             Time.timeScale = 0;
             PlayerPrefs.SetInt("MusicGamePause", 1);
         }
-        else if (Clicked == 0)
+        else if (clickedPause == 0)
         {
             // Any of these four "Imagetime" flags at 1 also freezes the game but without the pause
             // menu.
@@ -278,7 +278,7 @@ public class ChronometerManager : MonoBehaviour
     /// </summary>
     public void onClickResume()
     {
-        Clicked = 0;
+        clickedPause = 0;
         if(PlayerPrefs.GetInt("comecou") == 1)
         {
             PlayerPrefs.SetInt("MusicGamePlay", 1);
@@ -330,7 +330,7 @@ public class ChronometerManager : MonoBehaviour
     /// </summary>
     public void onClickButton_Definitions()
     {
-        Clicked = 1;
+        clickedPause = 1;
     }
 
     public void onClickNextInstruction()
