@@ -8,7 +8,6 @@ using UnityEngine.SceneManagement;
 public class FadeInAnimation : MonoBehaviour
 {
     public Animator fadeIn;
-    private float t;
 
     // Start is called before the first frame update
     void Start()
