@@ -5,10 +5,6 @@ using UnityEngine;
 /// </summary>
 public class ShowBannerAds : MonoBehaviour
 {
-	public ShowBannerAds()
-	{
-	}
-
 	// Start is called before the first frame update
 	private void Start()
     {
