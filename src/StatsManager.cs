@@ -79,7 +79,7 @@ public class StatsManager : MonoBehaviour
 
 
         // This reuses the hours, minutes and seconds fields, so all three must be recomputed
-        // before line 106.
+        // before the survival time text is built.
         if ((int)PlayerPrefs.GetFloat("H_Time_Survival_Stats") / 3600 < 10)
         {
             hours = "0" + ((int)PlayerPrefs.GetFloat("H_Time_Survival_Stats") / 3600).ToString();
