@@ -21,7 +21,6 @@ public class ManagerButtons : MonoBehaviour
     public TextMeshProUGUI gameOverH_ScoreText;
     public TextMeshProUGUI gameOverH_ScoreSurvivalText;
 
-    private int Lives;
     private int clickedRewards;
     private int clicked_definitions;
     public int clickedStats;
@@ -122,8 +121,7 @@ public class ManagerButtons : MonoBehaviour
     /// </summary>
     public void onClickPlaySurvival()
     {
-        Lives = 1;
-        PlayerPrefs.SetInt("Lives", Lives);
+        PlayerPrefs.SetInt("Lives", 1);
         // "clickedStats2" makes FadeInAnimation load the Chronometer scene.
         PlayerPrefs.SetInt("clickedStats2", 1);
     }
@@ -136,8 +134,7 @@ public class ManagerButtons : MonoBehaviour
 
     public void onClickPlayClassic()
     {
-        Lives = 3;
-        PlayerPrefs.SetInt("Lives", Lives);
+        PlayerPrefs.SetInt("Lives", 3);
         PlayerPrefs.SetInt("clickedStats2", 1);
     }
 
