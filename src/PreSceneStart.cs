@@ -8,7 +8,6 @@ public class PreSceneStart : MonoBehaviour
     public Animator fadeOutStart;
     public AudioClip musicIntroClip;
     public AudioSource musicIntroSource;
-    private float t;
 
 
     // Start is called before the first frame update
@@ -28,11 +27,9 @@ public class PreSceneStart : MonoBehaviour
     void Update()
     {
 
-        t = Time.time;
-
         // Time.time counts from app start, so after five seconds the flag is set again on every
         // frame.
-        if(t >= 5)
+        if(Time.time >= 5)
         {
             PlayerPrefs.SetInt("clickedReturn2", 1);
         }
